@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Microsoft.Windows.Shell;
+using System.Windows.Shell;
 
 namespace ColorCounter.Controls.CustomControls {
     /// <summary>
