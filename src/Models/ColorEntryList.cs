@@ -48,9 +48,8 @@ namespace ColorCounter.Models {
                               orderby x.Value
                               select x);
             }
-            // Adds amount plus one entries; with idx 256 and amount 100 it adds entries 256
-            // through 356.
-            int colorsToLoad = idx + amount;
+            // Adds amount entries; with idx 256 and amount 100 it adds entries 256 through 355.
+            int colorsToLoad = idx + amount - 1;
             // The query is re-sorted on each enumeration; ties keep the dictionary's order as
             // OrderBy is stable.
             foreach (KeyValuePair<int, int> kvp in sortedDict.Skip(idx - 1)) {

@@ -32,7 +32,7 @@ namespace ColorCounter.Services {
             if (hndlr != null) {
                 // Raised on the thread that started the worker; the result is null if counting
                 // threw.
-                hndlr(this, e.Result as ColorEntryList);
+                hndlr(this, e.Error == null ? e.Result as ColorEntryList : null);
             }
         }
 

@@ -79,10 +79,10 @@ namespace ColorCounter.Controls.CustomControls {
                 // No is also the cancel button, so Escape answers No unless a Cancel button is
                 // added.
                 btns.Add(CreateDialogButton("Yes", !isDefaultNo && !isDefaultCancel, false, MessageBoxResult.Yes));
-                btns.Add(CreateDialogButton("No", isDefaultNo, true, MessageBoxResult.No));
+                btns.Add(CreateDialogButton("No", isDefaultNo, buttons == MessageBoxButton.YesNo, MessageBoxResult.No));
             }
             if (buttons == MessageBoxButton.OKCancel || buttons == MessageBoxButton.YesNoCancel) {
-                // When present, Cancel also answers Escape; earlier buttons keep IsCancel too.
+                // When present, Cancel is the only cancel button and answers Escape.
                 btns.Add(CreateDialogButton("Cancel", isDefaultCancel, true, MessageBoxResult.Cancel));
             }
 

@@ -1,0 +1,6 @@
+using System.Windows;
+
+namespace ColorCounter {
+    public partial class App : Application {
+    }
+}
