@@ -24,7 +24,7 @@ namespace ColorCounter.Models {
             RgbString = string.Format("RGB: {0}, {1}, {2}  A: {3}", c.R, c.G, c.B, c.A);
             PixelCount = pixelCount;
             TotalPixelCount = totalPixelCount;
-            Percent = ((double)pixelCount / (double)totalPixelCount) * 100d;
+            Percent = ((double)pixelCount / totalPixelCount) * 100d;
 
             Luminance = GetLuminanceFromColor(c);
         }
@@ -49,8 +49,7 @@ namespace ColorCounter.Models {
             float min = Math.Min(Math.Min(r, g), b);
             float max = Math.Max(Math.Max(r, g), b);
 
-            float l = (float)((max + min) / 2.0f);
-            return l;
+            return (max + min) / 2.0f;
         }
     }
 }

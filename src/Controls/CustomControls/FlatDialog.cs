@@ -57,7 +57,7 @@ namespace ColorCounter.Controls.CustomControls {
         }
 
         public object BackgroundContent {
-            get { return (object)GetValue(BackgroundContentProperty); }
+            get { return GetValue(BackgroundContentProperty); }
             set { SetValue(BackgroundContentProperty, value); }
         }
 
