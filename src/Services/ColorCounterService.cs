@@ -28,11 +28,11 @@ namespace ColorCounter.Services {
         }
 
         private void OnColorCountCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            ColorCountedEventHandler hndlr = ColorCountCompleted;
-            if (hndlr != null) {
+            ColorCountedEventHandler handler = ColorCountCompleted;
+            if (handler != null) {
                 // Raised on the thread that started the worker; the result is null if counting
                 // threw.
-                hndlr(this, e.Error == null ? e.Result as ColorEntryList : null);
+                handler(this, e.Error == null ? e.Result as ColorEntryList : null);
             }
         }
 
